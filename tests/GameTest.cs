@@ -35,6 +35,8 @@ public abstract class GameTest
 		foreach (var button in buttons) Assert.True(Game.Click(button), button);
 	}
 
+	protected static void Frame() => Game.Wait(Engine.step);
+
 	protected static string Text(string field) => Game.Field(field).text;
 
 	protected static T Script<T>() where T : Component => Scenes.current.GetComponent<T>();

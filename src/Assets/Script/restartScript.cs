@@ -112,5 +112,10 @@ public class restartScript : MonoBehaviour
 		PlayerPrefs.SetInt ("saveParts", AllArg.parts);
 		PlayerPrefs.SetInt ("saveCharts", AllArg.charts);
 		PlayerPrefs.SetInt ("savePokaz", AllArg.pokaz);		
+		PlayerPrefs.SetString ("savecaravanPurchased", AllArg.caravanPurchased);
+		PlayerPrefs.SetInt ("savecaravancaravanCargo", AllArg.caravanCargo);
+		PlayerPrefs.SetInt ("savecaravanCargo_PurchasedCups", AllArg.caravanCargo_PurchasedCups);
+		PlayerPrefs.SetInt ("savecaravanCargo_PurchasedTrash", AllArg.caravanCargo_PurchasedTrash);
+		PlayerPrefs.SetInt ("savecaravanStorage_AllSlot", AllArg.caravanStorage_AllSlot);
 	}
 }
