@@ -70,7 +70,7 @@ public class MainScreenTests : GameTest
 		{
 			Assert.True(clicks < 50000);
 			Click("okeyButton");
-			(AllArg.eda, AllArg.cola, AllArg.med, AllArg.parts) = (0, 0, 0, 0);
+			(AllArg.eda, AllArg.cola, AllArg.med, AllArg.parts, AllArg.charts) = (0, 0, 0, 0, 0);
 			Click("clickSobitie");
 		}
 	}
@@ -123,7 +123,7 @@ public class MainScreenTests : GameTest
 		Click("plusRepF");
 		Assert.InRange(AllArg.rep, 0, 3);
 		Assert.Equal((119, 5), (AllArg.hp, AllArg.hungry));
-		AllArg.rep = -60;
+		(AllArg.rep, AllArg.cups) = (-60, 0);
 		Click("minusRepF");
 		Assert.InRange(AllArg.rep, -63, -60);
 		Assert.InRange(AllArg.cups, 1, 21);
