@@ -45,9 +45,13 @@ public static class Game
 		return "Кнопки: " + string.Join(" ", Scripts.SelectMany(Buttons).Select(m => m.Name).Distinct());
 	}
 
+	// Each Text field of the scene's scripts, by its name.
+	static (string name, Text text)[] Texts => Scripts
+		.SelectMany(s => s.GetType().GetFields().Where(f => f.FieldType == typeof(Text)).Select(f => (f.Name, (Text)f.GetValue(s)))).ToArray();
+
 	public static Text Field(string name)
 	{
-		return Scripts.Select(s => s.GetType().GetField(name)?.GetValue(s)).OfType<Text>().FirstOrDefault();
+		return Texts.FirstOrDefault(t => t.name == name).text;
 	}
 
 	public static void Wait(float seconds)
@@ -59,13 +63,7 @@ public static class Game
 	public static string Screen()
 	{
 		var screen = new StringBuilder("== " + Engine.scene + " ==\n");
-		foreach (var script in Scripts)
-		{
-			foreach (var field in script.GetType().GetFields().Where(f => f.FieldType == typeof(Text)))
-			{
-				screen.Append(field.Name + ": " + ((Text)field.GetValue(script)).text + "\n");
-			}
-		}
+		foreach (var (name, text) in Texts) screen.Append(name + ": " + text.text + "\n");
 		return screen.ToString();
 	}
 
@@ -78,9 +76,9 @@ public static class Game
 		while ((line = Console.ReadLine()?.Trim()) != null && line != "quit")
 		{
 			var words = line.Split(' ', 3);
-			if (words[0] == "set" && words.Length == 3 && Field(words[1]) != null)
+			if (words[0] == "set" && words.Length == 3 && Field(words[1]) is Text field)
 			{
-				Field(words[1]).text = words[2];
+				field.text = words[2];
 			}
 			else if (words[0] == "wait" && words.Length == 2 && float.TryParse(words[1], out float seconds))
 			{
