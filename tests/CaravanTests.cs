@@ -89,5 +89,14 @@ public class CaravanTests : GameTest
 			"На нас напали. Нам удалось отбить нападение, но один из ящиков с грузом был взорван. Охранник был убит, его доля возвращается к нам в карман." });
 		Assert.Equal(AllArg.cups + " кр.", Text("reportText5"));
 		Assert.Contains(AllArg.cups, new[] { 2800, 1800, 2000 });
+		// Five crates, a guard and a trader: every roll brings a report, and the caps it names.
+		for (int i = 0; i < 50; i++)
+		{
+			Click("MainScene", "caravanScene");
+			(AllArg.caravanCargo, AllArg.cups) = (5, 0);
+			Click("Cargo1", "Cargo2", "Cargo3", "Cargo4", "Cargo5", "human1", "human2", "human2", "StartMoveCaravan");
+			Assert.NotEqual("", Text("reportText0"));
+			Assert.Equal(AllArg.cups + " кр.", Text("reportText5"));
+		}
 	}
 }

@@ -290,7 +290,7 @@ public class CaravanScript : MonoBehaviour {
 				AllArg.cups += ((((AllArg.caravanMoveSlot * 1000) - 1000) + RandomX) - ((AllArg.caravanSecurity * 200 - 200) + AllArg.caravanDealer * 200));
 			}
 
-			else if (RandomX == 3 & AllArg.caravanDealer > 0 & AllArg.caravanSecurity > 0) {//5st
+			else if ((RandomX == 3 || RandomX == 4) & AllArg.caravanDealer > 0 & AllArg.caravanSecurity > 0) {//5st
 				reportText0.text = "Вся твоя команда оказалась простой шайкой мошенников. Они вырубили и связали тебя. В их планы входило продать тебя в рабство, к счастью тебе удалось сбежать."; 
 				reportText1.text = ("" + 0);
 				RandomX = Random.Range (AllArg.caravanDealer * 200, AllArg.caravanDealer * 400);
