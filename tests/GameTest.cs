@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using Newtonsoft.Json;
 using UnityEngine;
+using UnityEngine.Advertisements;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -27,6 +28,7 @@ public abstract class GameTest
 	{
 		foreach (var (field, json) in firstStart) field.SetValue(null, JsonConvert.DeserializeObject(json, field.FieldType));
 		AudioListener.pause = false;
+		Advertisement.result = ShowResult.Finished;
 		Game.Start();
 	}
 

@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.Advertisements;
 using Xunit;
 
 public class ShopTests : GameTest
@@ -30,6 +31,9 @@ public class ShopTests : GameTest
 		Assert.Contains("Advertisement shown", Printed(() => Click("reklama")));
 		Assert.Equal(1, AllArg.eda + AllArg.water + AllArg.cola + AllArg.med);
 		Assert.Equal("Попрошайничать\n(Смотреть рекламу)", Text("reklamaT"));
+		Advertisement.result = ShowResult.Skipped;
+		Click("reklama");
+		Assert.Equal(1, AllArg.eda + AllArg.water + AllArg.cola + AllArg.med);
 	}
 
 	[Fact]

@@ -181,7 +181,8 @@ public class HabScript : MonoBehaviour
      public void reklama()
      {
          if(Advertisement.IsReady("rewardedVideo")){
-             Advertisement.Show("rewardedVideo");
+             Advertisement.Show("rewardedVideo", new ShowOptions { resultCallback = result => {
+               if(result != ShowResult.Finished) return;
                RandomX = Random.Range(1, 5);
               if(RandomX == 1)
               {
@@ -199,6 +200,7 @@ public class HabScript : MonoBehaviour
               {
                   AllArg.med++;
               }
+             }});
               reklamaT.text = "Попрошайничать\n(Смотреть рекламу)";
          }else
          {
