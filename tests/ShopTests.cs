@@ -159,5 +159,11 @@ public class ShopTests : GameTest
 		FramesUntil(() => Text("text0") != word[0] + "");
 		Click("change");
 		Assert.Equal("Осталось попыток: 1", Text("attemptText"));
+		for (int i = 0; i < 2; i++)
+		{
+			FramesUntil(() => Text("text0") != word[0] + "");
+			Click("change");
+		}
+		Assert.Equal("Осталось попыток: 0", Text("attemptText"));
 	}
 }

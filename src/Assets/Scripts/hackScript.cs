@@ -69,6 +69,7 @@ public class hackScript : MonoBehaviour
 
     public void change()
     {
+       if(attempt == 0) return;
        if(chan4 == 0 & chan3 == 1)
         {
             chan4 = 1; ramka4.SetActive(false);
