@@ -6,7 +6,6 @@ using UnityEngine.UI;
 public class repScript : MonoBehaviour
 {
     public AudioClip soundButton;
-	private int r;
 	public Text repT;
 	public Text repP;
 	public Text repM;
@@ -61,14 +60,12 @@ public class repScript : MonoBehaviour
 
 	void repPlus()
 	{
-		r = UnityEngine.Random.Range(0,4);
-		AllArg.rep += r;
+		AllArg.rep += UnityEngine.Random.Range(0,4);
 	}
 
 	void repMinus()
 	{
-		r = UnityEngine.Random.Range(0,4);
-		AllArg.rep -= r;
+		AllArg.rep -= UnityEngine.Random.Range(0,4);
 	}
 
 	public void plusRepF()
@@ -139,8 +136,7 @@ public class repScript : MonoBehaviour
 
 	int rand(int i, int b)
 	{
-		int a = UnityEngine.Random.Range(i, b);
-		return a;
+		return UnityEngine.Random.Range(i, b);
 	}
 
 

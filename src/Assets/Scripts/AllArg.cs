@@ -46,8 +46,6 @@ public class AllArg : MonoBehaviour
 
     public int rand(int i, int b)
     {
-        int a;
-        a = Random.Range(i, b);
-        return a;
+        return Random.Range(i, b);
     }
 }

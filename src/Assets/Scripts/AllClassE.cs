@@ -68,8 +68,7 @@ public class AllClassE : MonoBehaviour
         }
         public int dmg()
         {
-            int a = (int)(damage * mnoz);
-            return a;
+            return (int)(damage * mnoz);
         }
         public string name;
         public int damage;

@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 public class hackScript : MonoBehaviour
 {
-    private int RandomX, i1 = 1, i2 = 2, i3 = 3, i4 = 3, chan0, chan1, chan2, chan3, chan4, attempt = 3, i0;
+    private int i1 = 1, i2 = 2, i3 = 3, i4 = 3, chan0, chan1, chan2, chan3, chan4, attempt = 3, i0;
     private float timer = 0.4f;
     public string[] varArrays = new string[] { "B1BiE", "loki6" };
     public GameObject ramka0, ramka1, ramka2, ramka3, ramka4;
@@ -149,7 +149,6 @@ public class hackScript : MonoBehaviour
     int Randomiser(int s, int d)
     {
         
-        RandomX = Random.Range(s, d);
-        return RandomX;
+        return Random.Range(s, d);
     }
 }

@@ -492,7 +492,6 @@ public class mainScript : MonoBehaviour {
 	}
 	
 		int rand(int i, int b){
-			int a = Random.Range (i, b);
-			return a;
+			return Random.Range (i, b);
 		}
 }
