@@ -9,7 +9,7 @@ public class AllClassE : MonoBehaviour
         {
             gun = JsonUtility.FromJson<myGun>(PlayerPrefs.GetString("myGun"));
         }
-        if (JsonUtility.FromJson<myGun>(PlayerPrefs.GetString("myBag")) != null)
+        if (JsonUtility.FromJson<myBag>(PlayerPrefs.GetString("myBag")) != null)
         {
             bag = JsonUtility.FromJson<myBag>(PlayerPrefs.GetString("myBag"));
         }
