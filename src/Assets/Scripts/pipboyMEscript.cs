@@ -68,9 +68,9 @@ public class pipboyMEscript : MonoBehaviour {
 		obj1.SetActive (true);
 		obj2.SetActive (false);
 		obj3.SetActive (false);
-		text1.GetComponent<Text>().color = new Color(0f/255, 255f/255, 185f/255, 140f/255);
-		text2.GetComponent<Text>().color = new Color(0f/255, 255f/255, 185f/255);
-		text3.GetComponent<Text>().color = new Color(0f/255, 255f/255, 185f/255);
+		text1.color = new Color(0f/255, 255f/255, 185f/255, 140f/255);
+		text2.color = new Color(0f/255, 255f/255, 185f/255);
+		text3.color = new Color(0f/255, 255f/255, 185f/255);
 		gameObject.GetComponent<AudioSource> ().clip = SoundButton;
 		gameObject.GetComponent<AudioSource> ().Play ();
 	}
@@ -79,9 +79,9 @@ public class pipboyMEscript : MonoBehaviour {
 		obj1.SetActive (false);
 		obj2.SetActive (true);
 		obj3.SetActive (false);
-		text1.GetComponent<Text>().color = new Color(0f/255, 255f/255, 185f/255);
-		text2.GetComponent<Text>().color = new Color(0f/255, 255f/255, 185f/255, 140f/255);
-		text3.GetComponent<Text>().color = new Color(0f/255, 255f/255, 185f/255);
+		text1.color = new Color(0f/255, 255f/255, 185f/255);
+		text2.color = new Color(0f/255, 255f/255, 185f/255, 140f/255);
+		text3.color = new Color(0f/255, 255f/255, 185f/255);
 		gameObject.GetComponent<AudioSource> ().clip = SoundButton;
 		gameObject.GetComponent<AudioSource> ().Play ();
 	}
@@ -91,9 +91,9 @@ public class pipboyMEscript : MonoBehaviour {
 		obj2.SetActive (false);
 		obj3.SetActive (true);
 		gameObject.GetComponent<pipboyCraftScript> ().gearOff ();
-		text1.GetComponent<Text>().color = new Color(0f/255, 255f/255, 185f/255);
-		text2.GetComponent<Text>().color = new Color(0f/255, 255f/255, 185f/255);
-		text3.GetComponent<Text>().color = new Color(0f/255, 255f/255, 185f/255, 140f/255);
+		text1.color = new Color(0f/255, 255f/255, 185f/255);
+		text2.color = new Color(0f/255, 255f/255, 185f/255);
+		text3.color = new Color(0f/255, 255f/255, 185f/255, 140f/255);
 		gameObject.GetComponent<AudioSource> ().clip = SoundButton;
 		gameObject.GetComponent<AudioSource> ().Play ();
 	}
