@@ -124,7 +124,7 @@ public class ShopTests : GameTest
 		Assert.Equal((40, 4, 14), (AllClassE.bag.bagSlots, AllClassE.bron.arm, AllClassE.bron.weight));
 		Assert.True(Script<bagPackScript>().SumkaSellObj3.activeSelf && Script<armScript>().maskaSellObj4.activeSelf);
 		Assert.Equal("Тяжёлая броня", JsonUtility.FromJson<AllClassE.myArmor>(PlayerPrefs.GetString("myArmor")).name);
-		AllClassE.bag.reverse("Школьный портфель", 10);
+		AllClassE.bag.replace("Школьный портфель", 10);
 		Frame();
 		Assert.Equal((true, false), (Script<bagPackScript>().SumkaSellObj1.activeSelf, Script<bagPackScript>().SumkaSellObj2.activeSelf));
 	}

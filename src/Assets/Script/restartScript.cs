@@ -71,9 +71,9 @@ public class restartScript : MonoBehaviour
 		AllArg.caravanCargo_PurchasedTrash = 10;
 		AllArg.caravanStorage_AllSlot = 10;
 
-		AllClassE.gun.reverse("Пистолет 10-мм",5,1);
-		AllClassE.bag.reverse("Рваный рюкзак",2);
-		AllClassE.bron.reverse("Телогрейка",0,0);
+		AllClassE.gun.replace("Пистолет 10-мм",5,1);
+		AllClassE.bag.replace("Рваный рюкзак",2);
+		AllClassE.bron.replace("Телогрейка",0,0);
 
 		PlayerPrefs.SetString("myGun", JsonUtility.ToJson(AllClassE.gun));
 		PlayerPrefs.SetString("myBag", JsonUtility.ToJson(AllClassE.bag));

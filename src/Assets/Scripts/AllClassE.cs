@@ -35,7 +35,7 @@ public class AllClassE : MonoBehaviour
             damage = d;
             weight = w;
         }
-        public void reverse(string n, int d, int w)
+        public void replace(string n, int d, int w)
         {
             name = n;
             damage = d;
@@ -86,7 +86,7 @@ public class AllClassE : MonoBehaviour
             weight = w;
             arm = a;
         }
-        public void reverse(string n, int a, int w)
+        public void replace(string n, int a, int w)
         {
             name = n;
             weight = w;
@@ -104,7 +104,7 @@ public class AllClassE : MonoBehaviour
             name = n;
             bagSlots = b;
         }
-        public void reverse(string n, int b)
+        public void replace(string n, int b)
         {
             name = n;
             bagSlots = b;

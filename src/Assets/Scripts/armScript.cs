@@ -54,7 +54,7 @@ public class armScript : MonoBehaviour
         if (AllArg.cups >= 2500 && AllClassE.bron.name != "Гражданский бронежилет" && AllArg.lvl>=3)
         {
             AllArg.cups = AllArg.cups - 2500;
-            AllClassE.bron.reverse("Гражданский бронежилет", 1, 4);
+            AllClassE.bron.replace("Гражданский бронежилет", 1, 4);
             soundFunc1();
 
         }
@@ -68,7 +68,7 @@ public class armScript : MonoBehaviour
         if (AllArg.cups >= 6000 && AllClassE.bron.name != "Кастомная броня" && AllArg.lvl >= 5)
         {
             AllArg.cups = AllArg.cups - 6000;
-            AllClassE.bron.reverse("Кастомная броня", 2, 8);
+            AllClassE.bron.replace("Кастомная броня", 2, 8);
             soundFunc1();
 
         }
@@ -82,7 +82,7 @@ public class armScript : MonoBehaviour
         if (AllArg.cups >= 8000 && AllClassE.bron.name != "Жилет SWAT" && AllArg.lvl >= 8)
         {
             AllArg.cups = AllArg.cups - 8000;
-            AllClassE.bron.reverse("Жилет SWAT", 3, 12);
+            AllClassE.bron.replace("Жилет SWAT", 3, 12);
             soundFunc1();
 
         }
@@ -96,7 +96,7 @@ public class armScript : MonoBehaviour
         if (AllArg.cups >= 12000 && AllClassE.bron.name != "Тяжёлая броня" && AllArg.lvl >= 12)
         {
             AllArg.cups = AllArg.cups - 12000;
-            AllClassE.bron.reverse("Тяжёлая броня", 4, 14);
+            AllClassE.bron.replace("Тяжёлая броня", 4, 14);
             soundFunc1();
 
         }

@@ -49,7 +49,7 @@ public class bagPackScript : MonoBehaviour
         if (AllArg.cups >= 800 && AllClassE.bag.name != "Школьный портфель" && AllArg.lvl>=2)
         {
             AllArg.cups = AllArg.cups - 800;
-            AllClassE.bag.reverse("Школьный портфель", 10);
+            AllClassE.bag.replace("Школьный портфель", 10);
             soundFunc1();
 
         }
@@ -63,7 +63,7 @@ public class bagPackScript : MonoBehaviour
         if (AllArg.cups >= 1500 && AllClassE.bag.name != "Военный рюкзак" && AllArg.lvl >= 4)
         {
             AllArg.cups = AllArg.cups - 1500;
-            AllClassE.bag.reverse("Военный рюкзак", 18);
+            AllClassE.bag.replace("Военный рюкзак", 18);
             soundFunc1();
 
         }
@@ -77,7 +77,7 @@ public class bagPackScript : MonoBehaviour
         if (AllArg.cups >= 3500 && AllClassE.bag.name != "Походная сумка" && AllArg.lvl >= 8)
         {
             AllArg.cups = AllArg.cups - 3500;
-            AllClassE.bag.reverse("Походная сумка", 40);
+            AllClassE.bag.replace("Походная сумка", 40);
             soundFunc1();
         }
         else

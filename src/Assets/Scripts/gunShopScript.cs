@@ -129,7 +129,7 @@ public class gunShopScript : MonoBehaviour
         if(AllArg.cups >= 600 && AllClassE.gun.name != "Револьвер")
         {
            AllArg.cups -= 600;
-           AllClassE.gun.reverse("Револьвер", 25, 2);
+           AllClassE.gun.replace("Револьвер", 25, 2);
            soundFunc1();
         }else
         {
@@ -143,7 +143,7 @@ public class gunShopScript : MonoBehaviour
         if(AllArg.cups >= 1000 && AllClassE.gun.name != "Помп.ружье")
         {
            AllArg.cups -= 1000;
-           AllClassE.gun.reverse("Помп.ружье", 35, 4);
+           AllClassE.gun.replace("Помп.ружье", 35, 4);
            soundFunc1();
         }else
         {
@@ -157,7 +157,7 @@ public class gunShopScript : MonoBehaviour
         if(AllArg.cups >= 1800 && AllClassE.gun.name != "Китайский автомат")
         {
            AllArg.cups -= 1800;
-           AllClassE.gun.reverse("Китайский автомат", 40, 4);
+           AllClassE.gun.replace("Китайский автомат", 40, 4);
            soundFunc1();
         }else
         {
@@ -171,7 +171,7 @@ public class gunShopScript : MonoBehaviour
         if(AllArg.cups >= 2200 && AllClassE.gun.name != "Автомат НКР")
         {
            AllArg.cups -= 2200;
-           AllClassE.gun.reverse("Автомат НКР", 39, 3);
+           AllClassE.gun.replace("Автомат НКР", 39, 3);
            soundFunc1();
         }else
         {
@@ -185,7 +185,7 @@ public class gunShopScript : MonoBehaviour
         if(AllArg.cups >= 2800 && AllClassE.gun.name != "АСВАЛ 2077")
         {
            AllArg.cups -= 2800;
-           AllClassE.gun.reverse("АСВАЛ 2077", 45, 4);
+           AllClassE.gun.replace("АСВАЛ 2077", 45, 4);
            soundFunc1();
         }else
         {
@@ -199,7 +199,7 @@ public class gunShopScript : MonoBehaviour
         if(AllArg.cups >= 2800 && AllClassE.gun.name != "Лазерная винтовка")
         {
            AllArg.cups -= 2800;
-           AllClassE.gun.reverse("Лазерная винтовка", 42, 3);
+           AllClassE.gun.replace("Лазерная винтовка", 42, 3);
            soundFunc1();
         }else
         {
@@ -213,7 +213,7 @@ public class gunShopScript : MonoBehaviour
         if(AllArg.cups >= 3000 && AllClassE.gun.name != "Пулемет")
         {
            AllArg.cups -= 3000;
-           AllClassE.gun.reverse("Пулемет", 47, 6);
+           AllClassE.gun.replace("Пулемет", 47, 6);
            soundFunc1();
         }else
         {
@@ -227,7 +227,7 @@ public class gunShopScript : MonoBehaviour
         if(AllArg.cups >= 3000 && AllClassE.gun.name != "Огнемет")
         {
            AllArg.cups -= 3000;
-           AllClassE.gun.reverse("Огнемет", 55, 6);
+           AllClassE.gun.replace("Огнемет", 55, 6);
            soundFunc1();
         }else
         {
@@ -241,7 +241,7 @@ public class gunShopScript : MonoBehaviour
         if(AllArg.cups >= 4500 && AllClassE.gun.name != "Снайперская винтовка")
         {
            AllArg.cups -= 4500;
-           AllClassE.gun.reverse("Снайперская винтовка", 50, 3);
+           AllClassE.gun.replace("Снайперская винтовка", 50, 3);
            soundFunc1();
         }else
         {
@@ -255,7 +255,7 @@ public class gunShopScript : MonoBehaviour
         if(AllArg.cups >= 8000 && AllClassE.gun.name != "Миниган")
         {
            AllArg.cups -= 8000;
-           AllClassE.gun.reverse("Миниган", 80, 12);
+           AllClassE.gun.replace("Миниган", 80, 12);
            soundFunc1();
         }else
         {
@@ -269,7 +269,7 @@ public class gunShopScript : MonoBehaviour
         if(AllArg.cups >= 12000 && AllClassE.gun.name != "Дезинтегратор")
         {
            AllArg.cups -= 12000;
-           AllClassE.gun.reverse("Дезинтегратор", 60, 5);
+           AllClassE.gun.replace("Дезинтегратор", 60, 5);
            soundFunc1();
         }else
         {
@@ -283,7 +283,7 @@ public class gunShopScript : MonoBehaviour
         if(AllArg.cups >= 14000 && AllClassE.gun.name != "Слонобой")
         {
            AllArg.cups -= 14000;
-           AllClassE.gun.reverse("Слонобой", 65, 5);
+           AllClassE.gun.replace("Слонобой", 65, 5);
            soundFunc1();
         }else
         {
