@@ -79,7 +79,7 @@ public class CaravanScript : MonoBehaviour {
 	void Start () {
 		teamMyNameText.text = AllArg.myName + "";
 
-		unload_Caravan();
+		loadTheGame_Caravan();
 		upload();
 		MainObject1.SetActive (true);
 		MainObject2.SetActive (false);
@@ -603,7 +603,7 @@ public class CaravanScript : MonoBehaviour {
 
 
 	#region Сохранение и загрузка 
-	void unload_Caravan () {
+	void loadTheGame_Caravan () {
 		AllArg.cups = PlayerPrefs.GetInt ("saveCups");
 		AllArg.trash = PlayerPrefs.GetInt ("saveTrash");
 		AllArg.caravanPurchased = PlayerPrefs.GetString ("savecaravanPurchased");
