@@ -36,7 +36,7 @@ public class mainScript : MonoBehaviour {
 	public Text armorT;
 	public Text radioT;
 	public Text caravanText;
-	int f;
+	int fonOff;
 	int RandomX;
 
 	void Start () {
@@ -49,7 +49,7 @@ public class mainScript : MonoBehaviour {
 		AllArg.starter = 1;
 		PlayerPrefs.SetInt ("saveStarter", AllArg.starter);         // НОВИЧОК
 		AllArg.myName = PlayerPrefs.GetString ("saveMyName");
-		f = PlayerPrefs.GetInt ("saveF");
+		fonOff = PlayerPrefs.GetInt ("saveF");
 		foner ();
 		foner ();
 		AllArg.caravanPurchased = PlayerPrefs.GetString ("savecaravanPurchased");
@@ -349,16 +349,16 @@ public class mainScript : MonoBehaviour {
 	}
 
 	public void foner() {
-		if(f == 0){
-			f = 1;
+		if(fonOff == 0){
+			fonOff = 1;
 			fon.GetComponent<Animator> ().enabled = false;
 			fonSWITCHER.GetComponent<Image> ().color = new Color(0f/255, 255f/255, 181f/255, 120f/255);
 		} else {
-			f = 0;
+			fonOff = 0;
 			fon.GetComponent<Animator> ().enabled = true;
 			fonSWITCHER.GetComponent<Image> ().color = new Color(0f/255, 255f/255, 181f/255, 255f/255);
 		}
-		PlayerPrefs.SetInt ("saveF", f);
+		PlayerPrefs.SetInt ("saveF", fonOff);
 	}
 
 	public void amunSWITCH() {
