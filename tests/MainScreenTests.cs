@@ -52,7 +52,7 @@ public class MainScreenTests : GameTest
 	public void ExperienceCrossesTheLevelThresholdsAndGivesPoints()
 	{
 		NewCharacter();
-		foreach (var (expr, lvl) in new[] { (199, 0), (200, 1), (439, 1), (440, 2), (968, 3), (32617, 16) })
+		foreach (var (expr, lvl) in new[] { (199, 0), (200, 1), (439, 1), (440, 2), (968, 3), (30000, 14), (31134, 15), (32617, 16) })
 		{
 			AllArg.expr = expr;
 			Frame();

@@ -455,11 +455,11 @@ public class mainScript : MonoBehaviour {
 			AllArg.lvl = 13;
 			AllArg.pointLVL = 13;
 		}
-		if(29652 <= AllArg.expr && AllArg.expr < 32617){
+		if(29652 <= AllArg.expr && AllArg.expr < 31134){
 			AllArg.lvl = 14;
 			AllArg.pointLVL = 14;
 		}
-		if(29652 <= AllArg.expr && AllArg.expr < 32617){
+		if(31134 <= AllArg.expr && AllArg.expr < 32617){
 			AllArg.lvl = 15;
 			AllArg.pointLVL = 15;
 		}
