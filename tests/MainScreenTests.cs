@@ -128,10 +128,17 @@ public class MainScreenTests : GameTest
 		Assert.InRange(AllArg.rep, -63, -60);
 		Assert.InRange(AllArg.cups, 1, 21);
 		Assert.Equal(10, AllArg.hungry);
+		// Helping with a bad name costs 1 HP and speculating with a good one none: neither heals.
+		(AllArg.rep, AllArg.hp) = (-100, 100);
+		Click("plusRepF", "plusRepF", "plusRepF");
+		Assert.Equal(97, AllArg.hp);
+		(AllArg.rep, AllArg.hp) = (100, 100);
+		Click("minusRepF", "minusRepF", "minusRepF");
+		Assert.Equal(100, AllArg.hp);
 		AllArg.eda = 20;
 		Frame();
 		Click("plusRepF");
-		Assert.Equal(("Вы перегружены", 10), (Text("messageText"), AllArg.hungry));
+		Assert.Equal(("Вы перегружены", 40), (Text("messageText"), AllArg.hungry));
 	}
 
 	[Fact]

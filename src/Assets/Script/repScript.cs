@@ -73,7 +73,7 @@ public class repScript : MonoBehaviour
         if (AllArg.weight <= AllArg.maxweight)
         {
             repPlus();
-			AllArg.hp-=rand (1,AllArg.rep/15);
+			AllArg.hp-=rand (1,Math.Max(1,AllArg.rep/15));
 			if(AllArg.rep > 0)
 			{
 				AllArg.cups+=rand (1,3+AllArg.rep/5);
@@ -105,7 +105,7 @@ public class repScript : MonoBehaviour
         if (AllArg.weight <= AllArg.maxweight)
         {
             repMinus();
-			AllArg.hp-=rand (0,-AllArg.rep/10);
+			AllArg.hp-=rand (0,Math.Max(0,-AllArg.rep/10));
 			if(AllArg.rep<-1)
 			{
 				AllArg.cups+=rand (1,-AllArg.rep/3+AllClassE.gun.dmg()/4);
