@@ -74,11 +74,11 @@ public class ShopTests : GameTest
 	public void AGunIsNotBoughtTwiceAndShowsAsOwned()
 	{
 		NewCharacter();
-		AllArg.cups = 2000;
+		(AllArg.cups, AllArg.parts) = (2000, 1);
 		Click("gunScene", "buyGun1", "buyGun1");
 		Assert.Equal(("Револьвер", 1400, "sound2"), (AllClassE.gun.name, AllArg.cups, Sound.name));
 		Frame();
-		Assert.Equal(("2/10", "1400"), (Text("weightT"), Text("cupsT")));
+		Assert.Equal(("3/10", "1400"), (Text("weightT"), Text("cupsT")));
 		Click("MainScene", "gunScene");
 		var shop = Script<gunShopScript>();
 		Assert.Equal((true, false, false), (shop.cellObj1.activeSelf, shop.cellObj2.activeSelf, shop.cellObj12.activeSelf));

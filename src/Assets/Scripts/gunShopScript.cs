@@ -28,7 +28,7 @@ public class gunShopScript : MonoBehaviour
         weightT.text = AllArg.weight + "/" + AllArg.maxweight;
         cupsT.text = AllArg.cups + "";
 
-        AllArg.weight = AllArg.eda + AllArg.water + AllArg.cola + AllArg.med + AllClassE.gun.weight + AllClassE.bron.weight + AllArg.trash;
+        AllArg.weight = AllArg.eda + AllArg.water + AllArg.cola + AllArg.med + AllClassE.gun.weight + AllClassE.bron.weight + AllArg.trash + AllArg.parts;
     }
 
     void allOff ()
