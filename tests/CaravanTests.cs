@@ -18,10 +18,12 @@ public class CaravanTests : GameTest
 		for (int i = 0; i < 12; i++) Click("createCargo");
 		Assert.Equal((10, 1000, 100), (AllArg.caravanCargo, AllArg.cups, AllArg.trash));
 		Assert.Equal(("10/10", "На складе 10", "10 хлама и 500 крышек) => (1 груз)"), (Text("storageText"), Text("cargoText_2"), Text("createCargoText")));
+		Click("Cargo1", "createCargo");
+		Assert.Equal((9, 1000), (AllArg.caravanCargo, AllArg.cups));
 		AllArg.caravanStorage_AllSlot = 20;
 		AllArg.trash = 9;
 		Click("createCargo");
-		Assert.Equal((10, "sound2"), (AllArg.caravanCargo, Sound.name));
+		Assert.Equal((9, "sound2"), (AllArg.caravanCargo, Sound.name));
 		Click("MainScene", "caravanScene");
 		Assert.Equal((10, 1000, 20), (AllArg.caravanCargo, AllArg.cups, AllArg.caravanStorage_AllSlot));
 	}
@@ -64,6 +66,12 @@ public class CaravanTests : GameTest
 		Assert.True(caravan.moveBut_Main.activeSelf);
 		Click("Cargo2");
 		Assert.Equal((1, 0, false), (AllArg.caravanCargo, AllArg.caravanMoveSlot, caravan.moveBut_Main.activeSelf));
+		// A loaded crate is saved with the storage, and is back in it, the team gone, when the caravan opens again.
+		(AllArg.cups, AllArg.trash) = (500, 10);
+		Click("Cargo2", "human1", "createCargo");
+		Assert.Equal(2, PlayerPrefs.GetInt("savecaravancaravanCargo"));
+		Click("MainScene", "caravanScene");
+		Assert.Equal((2, 0, 0, "Команда (1/6)"), (AllArg.caravanCargo, AllArg.caravanMoveSlot, AllArg.caravanSecurity, Text("teamText")));
 	}
 
 	[Fact]

@@ -79,6 +79,7 @@ public class CaravanScript : MonoBehaviour {
 	void Start () {
 		teamMyNameText.text = AllArg.myName + "";
 
+		cleanArg ();
 		loadTheGame_Caravan();
 		upload();
 		MainObject1.SetActive (true);
@@ -92,7 +93,7 @@ public class CaravanScript : MonoBehaviour {
 
 
 	public void createCargo () { //создание карточки
-		if (AllArg.caravanCargo < AllArg.caravanStorage_AllSlot) {
+		if (AllArg.caravanCargo + AllArg.caravanMoveSlot < AllArg.caravanStorage_AllSlot) {
 			if (AllArg.cups >= AllArg.caravanCargo_PurchasedCups & AllArg.trash >= AllArg.caravanCargo_PurchasedTrash) {
 				AllArg.cups -= AllArg.caravanCargo_PurchasedCups;
 				AllArg.trash -= AllArg.caravanCargo_PurchasedTrash;
@@ -627,7 +628,7 @@ public class CaravanScript : MonoBehaviour {
 		PlayerPrefs.SetInt ("saveCups", AllArg.cups);
 		PlayerPrefs.SetInt ("saveTrash", AllArg.trash);
 		PlayerPrefs.SetString ("savecaravanPurchased", AllArg.caravanPurchased);
-		PlayerPrefs.SetInt ("savecaravancaravanCargo", AllArg.caravanCargo);
+		PlayerPrefs.SetInt ("savecaravancaravanCargo", AllArg.caravanCargo + AllArg.caravanMoveSlot);
 		PlayerPrefs.SetInt ("savecaravanCargo_PurchasedCups", AllArg.caravanCargo_PurchasedCups);
 		PlayerPrefs.SetInt ("savecaravanCargo_PurchasedTrash", AllArg.caravanCargo_PurchasedTrash);
 		PlayerPrefs.SetInt ("savecaravanStorage_AllSlot", AllArg.caravanStorage_AllSlot);
